@@ -301,8 +301,8 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly List<Tuple<float, MonoBehaviour, string>> invokes = new List<Tuple<float, MonoBehaviour, string>>();
-		internal static float time;
+		internal static readonly List<Tuple<double, MonoBehaviour, string>> invokes = new List<Tuple<double, MonoBehaviour, string>>();
+		internal static double time;
 
 		public static void Frame(float seconds)
 		{
