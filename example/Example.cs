@@ -1,8 +1,9 @@
-// Starts the program: does the Unity editor's part (the scenes' objects, made in code, with the Inspector's
-// values) and the engine's (frames, contacts) on the stand-in in stubs/, and plays one short run.
+// Starts the program: the editor's part (the scenes' objects, with the Inspector's values) and the engine's
+// (frames, contacts) on the stand-in in stubs/, for one short run.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using static Level;
 
 public class Level
 {
@@ -15,6 +16,17 @@ public class Level
 		o.transform.position = new Vector3(x, 0, z);
 		o.AddComponent<Collider>();
 		return o;
+	}
+
+	public static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+			Engine.Frame(0.1f);
+	}
+
+	public static GameObject Last(string name)
+	{
+		return Engine.objects.FindLast(o => o.name == name);
 	}
 
 	public static scriptRestart Menu()
@@ -63,10 +75,10 @@ public class Level
 		cash = Make("Cube_CARS_CASH", 3, 70);
 		ai = Make("car-ai", -10, 0);
 		Transform points = new GameObject("spawnPoints").transform;
-		for (int i = 1; i <= 10; i++)
+		for (double a = 0.1 * Math.PI; a < 2 * Math.PI; a += 0.2 * Math.PI)
 		{
-			Transform point = new GameObject("waypoint " + i).transform;
-			point.position = new Vector3(-10 + 6 * (float)Math.Sin(i * Math.PI / 5), 0, 6 - 6 * (float)Math.Cos(i * Math.PI / 5));
+			Transform point = new GameObject("waypoint").transform;
+			point.position = new Vector3(-10 + 6 * (float)Math.Sin(a), 0, 6 - 6 * (float)Math.Cos(a));
 			point.SetParent(points);
 		}
 		ai.AddComponent<Follower>().spawnPoints = points;
@@ -75,29 +87,17 @@ public class Level
 
 public static class Example
 {
-	static void Frames(int count)
-	{
-		for (int i = 0; i < count; i++)
-			Engine.Frame(0.1f);
-	}
-
-	static GameObject Last(string name)
-	{
-		return Engine.objects.FindLast(o => o.name == name);
-	}
-
 	static void Main()
 	{
 		Application.LoadLevel("sceneMain");
-		Level.Menu().Car1();
-		Console.WriteLine("menu, Car1: scene " + Application.loadedLevelName);
+		Menu().Car1();
 		Level l = new Level();
-		Action<string> show = step => Console.WriteLine(step + ": car " + l.car.transform.position + ", gold " + l.move.altin_text.text
-			+ ", icons " + l.move.img1.gameObject.activeSelf + " " + l.move.img2.gameObject.activeSelf + " " + l.move.img3.gameObject.activeSelf + ", gm " + l.move.gm);
+		Action<string> show = step => Console.WriteLine(step + ": car " + l.car.transform.position + ", gold " + l.move.altin_text.text + ", icons "
+			+ l.move.img1.gameObject.activeSelf + l.move.img2.gameObject.activeSelf + l.move.img3.gameObject.activeSelf + ", gm " + l.move.gm);
+		show("Car1 in the menu: scene " + Application.loadedLevelName);
 		Frames(10);
-		show("1 s of driving");
-		Console.WriteLine("traffic " + l.traffic.transform.position + " " + l.traffic1.transform.position + " " + l.traffic2.transform.position
-			+ ", AI car " + l.ai.transform.position + ", gold coin " + l.gold.transform.position + ", chest shown " + l.move.treasure.gameObject.activeSelf);
+		show("1 s: chest " + l.move.treasure.gameObject.activeSelf + ", coin " + l.gold.transform.position + ", AI car " + l.ai.transform.position
+			+ ", traffic " + l.traffic.transform.position + l.traffic1.transform.position + l.traffic2.transform.position);
 		Input.acceleration = new Vector3(0.5f, 0, 0);
 		Frames(10);
 		show("1 s of tilt 0.5");
@@ -107,27 +107,27 @@ public static class Example
 		show("3 frames of touch");
 		Input.touchCount = 0;
 		Frames(15);
-		show("1.5 s after the touch");
+		show("1.5 s later");
 		Engine.Contact(l.car, l.gold, true);
-		show("gold coin taken (active " + l.gold.activeSelf + ")");
+		show("coin taken, active " + l.gold.activeSelf);
 		Frames(50);
-		Console.WriteLine("5 s later the coin is active: " + l.gold.activeSelf);
+		show("5 s later, coin active " + l.gold.activeSelf);
 		Engine.Contact(l.car, l.marker, true);
-		Console.WriteLine("marker touched: road copy at " + Last("road").transform.position);
+		show("marker: a road at " + Last("road").transform.position);
 		Engine.Contact(l.violet, l.spawner, true);
-		Console.WriteLine("violet hatchback touched the spawner: road copy at " + Last("road").transform.position);
+		show("violet hatchback at the spawner: a road at " + Last("road").transform.position);
 		Engine.Contact(l.bridgeCar, l.bridge, true);
-		Console.WriteLine("van at the bridge: now at " + Last("car-van").transform.position + ", the old one gone: " + !Engine.objects.Contains(l.bridgeCar));
+		show("van at the bridge: now at " + Last("car-van").transform.position);
 		Engine.Contact(l.car, l.bomb, true);
-		show("bomb hit, the bomb now at " + Last("ANGR_Bomb").transform.position + ", music playing " + l.move.voice.isPlaying);
+		show("bomb: now at " + Last("ANGR_Bomb").transform.position + ", music " + l.move.voice.isPlaying);
 		Engine.Contact(l.car, l.mountain, false);
-		show("crashed into the mountain");
+		show("mountain");
 		Input.keysDown.Add(KeyCode.Escape);
 		Frames(1);
+		Menu();
 		Console.WriteLine("Escape: scene " + Application.loadedLevelName);
-		Level.Menu();
 		Input.keysDown.Add(KeyCode.Escape);
 		Frames(1);
-		Console.WriteLine("Escape in the menu: quit " + Application.hasQuit);
+		Console.WriteLine("Escape: quit " + Application.hasQuit);
 	}
 }
