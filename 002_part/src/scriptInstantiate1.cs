@@ -27,6 +27,7 @@ public class scriptInstantiate1 : MonoBehaviour {
 	{
 		if(nesne.gameObject.name=="Cube_car-hatchback-violet")
 		{
+			Instant();
 		}
 	}
 
