@@ -6,6 +6,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Level;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // One test a job of shared/JOBS.md, then the rules they rest on, on the example's Level.
 public class JobTests
 {
