@@ -6,16 +6,11 @@ namespace UnityScript.Lang
 {
 	public static class UnityRuntimeServices
 	{
-		public static IEnumerator GetEnumerator(object obj)
-		{
-			return ((IEnumerable)obj).GetEnumerator();
-		}
+		public static IEnumerator GetEnumerator(object obj) => ((IEnumerable)obj).GetEnumerator();
 
 		// Writes a changed loop value back into its collection; a Transform's children are references,
 		// so there is nothing to write back.
-		public static void Update(IEnumerator enumerator, object value)
-		{
-		}
+		public static void Update(IEnumerator enumerator, object value) { }
 	}
 }
 
@@ -23,9 +18,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static object Coerce(object value, Type type)
-		{
-			return Convert.ChangeType(value, type);
-		}
+		public static object Coerce(object value, Type type) => Convert.ChangeType(value, type);
 	}
 }
