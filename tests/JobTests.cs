@@ -55,6 +55,18 @@ public class JobTests
 	}
 
 	[Fact]
+	public void AiCarWrapsAfterTheLastOfFewerThanTenWaypoints()
+	{
+		Follower f = l.ai.components.OfType<Follower>().Single();
+		Transform three = new GameObject("three").transform;
+		foreach (Transform point in f.spawnPoints.Cast<Transform>().Take(3))
+			point.SetParent(three);
+		f.spawnPoints = three;
+		Frames(300);
+		Assert.Equal(three.Cast<Transform>(), f.waypoint);
+	}
+
+	[Fact]
 	public void TrafficDrivesAtItsOwnSpeedAndAxis()
 	{
 		Frames(10);

@@ -26,6 +26,7 @@ public class Follower : UnityEngine.MonoBehaviour
 			global::UnityScript.Lang.UnityRuntimeServices.Update(enumerator, point);
 			index++;
 		}
+		System.Array.Resize(ref waypoint, index);
 	}
 	public virtual void Update()
 	{

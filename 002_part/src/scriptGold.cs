@@ -19,7 +19,7 @@ public class scriptGold : MonoBehaviour {
 		a=a-1*Time.deltaTime;
 		// Spins 180 degrees per second about its own z axis while orbiting target.
 		transform.Rotate(0, 0, Time.deltaTime * 360 * 0.5f);
-		if(a==0)
+		if(a<=0)
 		{
 			transform.Translate (0,0,-Time.smoothDeltaTime);
 		}
