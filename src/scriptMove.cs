@@ -65,9 +65,8 @@ public class scriptMove : MonoBehaviour {
 		{
 			Application.LoadLevel("sceneMain");		
 		}
-			// -1 is SleepTimeout.NeverSleep; steering by tilt gives no touch input to keep the
-			// screen awake.
-			Screen.sleepTimeout=-1;
+			// Steering by tilt gives no touch input to keep the screen awake.
+			Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		if(Input.touchCount == 1){
 			
 			// Braking drops curStretch by 1 per frame with no movement, so maxStretch 3 stops in
@@ -91,8 +90,7 @@ public class scriptMove : MonoBehaviour {
 
 		}
 		// altin_text must hold an integer or int.Parse throws; the chest appears at 200.
-		int b =int.Parse(altin_text.text.ToString());
-		if(b>=200)
+		if(int.Parse(altin_text.text)>=200)
 		{
 			treasure.gameObject.SetActive(true);
 		}
@@ -124,7 +122,7 @@ public class scriptMove : MonoBehaviour {
 		// A bomb costs 10 gold; going below zero ends the run.
 		altin_artir=	altin_artir-10;
 		altin_text.text=altin_artir.ToString();
-		if(int.Parse(altin_artir.ToString())<0)
+		if(altin_artir<0)
 		{myVolume=0;
 			voice.Pause();
 			gm=-1;

@@ -246,6 +246,11 @@ public static class Screen
 	public static int sleepTimeout;
 }
 
+public static class SleepTimeout
+{
+	public const int NeverSleep = -1;
+}
+
 // The engine's part: the objects of the scene, one frame of it, and one contact between two objects.
 public static class Engine
 {
