@@ -5,7 +5,7 @@ public class scriptGold : MonoBehaviour {
 	/// <summary>
 	/// Counts down seconds from 3.
 	/// </summary>
-	float a=3;
+	float countdown=3;
 
 	public Transform target;
 
@@ -16,10 +16,10 @@ public class scriptGold : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		a=a-1*Time.deltaTime;
+		countdown=countdown-Time.deltaTime;
 		// Spins 180 degrees per second about its own z axis while orbiting target.
 		transform.Rotate(0, 0, Time.deltaTime * 360 * 0.5f);
-		if(a<=0)
+		if(countdown<=0)
 		{
 			transform.Translate (0,0,-Time.smoothDeltaTime);
 		}
